@@ -1,0 +1,23 @@
+public class TrainingType : AbstractType
+{
+	/// <summary>
+	/// The count only ever rises; no win check runs on it.
+	/// </summary>
+	private int currentKillsCount;
+
+	public TrainingType()
+	{
+	}
+	
+	public override void gameStart()
+	{
+		MenuController<GameMenuController>.instance.showHint("Training");
+	}
+	
+	public override void addKill()
+	{
+		currentKillsCount++;
+		// The bar shows a bare count such as "7", with no target.
+		MenuController<GameMenuController>.instance.menuBar.text = currentKillsCount.ToString();
+	}
+}
