@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NativeFunctions {
+
+	public static void openUrl (string url) {
+		Application.OpenURL (url);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a field that the inspector shows but does not let the designer edit.
+/// </summary>
+public class ReadOnlyAttribute : PropertyAttribute {
+}
