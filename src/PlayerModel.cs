@@ -150,9 +150,7 @@ public class PlayerModel
 
             TimeSpan remaining = lockedTill.Subtract(currenttime);
 
-            // Days are not counted, so a lock of 2 days 1 hour left gives 3600 seconds, not
-            // 176400.
-            float seconds = remaining.Hours*3600 + remaining.Minutes*60 + remaining.Seconds;
+            float seconds = (float)remaining.TotalSeconds;
 
             if (seconds < 0f)
             {
