@@ -113,7 +113,7 @@ public class BusinessLevels  {
         level = new Level(ID, name, Level.LevelType.Business, Level.GoalType.Attack, "city1_day");
         level.price = 1000;
         level.possibleEarnings = "gold";
-        level.earningType = "headshotwin";
+        level.earningType = "win";
         level.headshotsCount = 25;
         level.gameDuration = 420f;
         level.lockDays = 2;

@@ -156,7 +156,7 @@ public class BusinessMenuScript : MonoBehaviour
                 }
             }
         }
-        else if (isSliderScrollBlock && InputManager.clickedHoldedObject != "BusinessMenu_MissionIcon")
+        else if (InputManager.clickedHoldedObject != "BusinessMenu_MissionIcon")
         {
             isSliderScrollBlock = false;
             deltaTouchX = 0;
@@ -164,10 +164,15 @@ public class BusinessMenuScript : MonoBehaviour
         }
 
 
-        // The countdown is redrawn every frame only while the mission shows as locked.
+        // The countdown is redrawn every frame only while the mission shows as locked; once it runs
+        // out, the details are redrawn so Buy replaces Locked.
         if (isLevelLocked)
         {
             lockTimerText.text = TimerUtil.timeToString(PlayerModel.instance.getBusinessLevelRemainingTime(currentLevelId));
+            if (PlayerModel.instance.getBusinessLevelRemainingTime(currentLevelId) <= 0)
+            {
+                setLevelDetails();
+            }
         }
 
     }

@@ -69,6 +69,11 @@ public class EquipMenuScript : MonoBehaviour {
 	private int currentWeaponIndex = -1;
 	private List<int> indexList = new List<int>();
 	private Sniper weaponInfo;
+	private float defaultBottomScrollPosition;
+
+	private void Awake() {
+		defaultBottomScrollPosition = slideList.bottomScrollPosition;
+	}
 
 	/// <summary>
 	/// Runs each time the menu opens, so the weapon list and armour state are rebuilt from the
@@ -99,6 +104,8 @@ public class EquipMenuScript : MonoBehaviour {
 			ammoTraining.SetActive(false);
 		}
 
+		// The list was rebuilt, so the weapon info is filled in anew even if the slide index is the same.
+		currentWeaponIndex = -1;
 		// IndexOf returns -1 when the preferred weapon is not in the owned list.
 		sliderSelector.setCurrentSlide(indexList.IndexOf(PlayerModel.instance.preferedSniperId));
 		slider.enableCurrentWeapon();
@@ -170,10 +177,10 @@ public class EquipMenuScript : MonoBehaviour {
 			break;
 		}
 
-		// Slide changes are polled each frame; currentWeaponIndex starts at -1 so the first frame
-		// always fills in the weapon info.
+		// Slide changes are polled each frame; currentWeaponIndex is -1 after each opening so the
+		// first frame always fills in the weapon info.
 		if (currentWeaponIndex != sliderSelector.currentSlideIndex) {
-			currentWeaponIndex = slider.currentSlideIndex;
+			currentWeaponIndex = sliderSelector.currentSlideIndex;
 			// Training shows every weapon, so its choice is not saved as the player's preferred
 			// weapon.
 			if(!isTraining)
@@ -223,8 +230,9 @@ public class EquipMenuScript : MonoBehaviour {
 			slideRendererList [i].material.mainTexture = slideList.defaultTexture;
 		}
 
-		// Shifts the scroll limit by 0.2 per listed weapon less 2, e.g. 5 weapons move it by -1.
-		slideList.bottomScrollPosition=slideList.bottomScrollPosition-2f+(0.2f*indexList.Count);
+		// Shifts the scene's scroll limit by 0.2 per listed weapon less 2, e.g. 5 weapons move it by
+		// -1, on each opening from the same starting value.
+		slideList.bottomScrollPosition=defaultBottomScrollPosition-2f+(0.2f*indexList.Count);
 
 	}
 

@@ -94,13 +94,12 @@ public class SliderSelectorScript : MonoBehaviour {
 				} 
 			}
 		} else {
-			if (isSliderScrollBlock){
-				if (InputManager.clickedHoldedObject != sliderName){
-					isSliderScrollBlock = false;
-					deltaTouchY = 0f;
-					lastTouchPositionY = 0f;
-					lastTouchPositionX =0f;
-				}
+			// A released hold always starts the next one afresh, swiped or not.
+			if (InputManager.clickedHoldedObject != sliderName){
+				isSliderScrollBlock = false;
+				deltaTouchY = 0f;
+				lastTouchPositionY = 0f;
+				lastTouchPositionX =0f;
 			}
 		}
 		if (isSlideList){
@@ -144,13 +143,16 @@ public class SliderSelectorScript : MonoBehaviour {
 			if (deltaTouchTime  <0.2f){
 				// The index comes from the last character of the name, so only slides 0–9 can be
 				// addressed; if parsing fails, the index becomes 0.
-				int.TryParse(InputManager.clickedButtonUp.Substring(InputManager.clickedButtonUp.Length-1,1),out currentSlideIndex);
+				int.TryParse(InputManager.clickedButtonUp.Substring(InputManager.clickedButtonUp.Length-1,1),out clickedSlideId);
 				if (isEquip){
 					// In equip mode the parsed digit is looked up in indexList; IndexOf returns -1
-					// when it is absent.
-					currentSlideIndex =  indexList.IndexOf(currentSlideIndex);
+					// when it is absent, and such a tap keeps the current slide.
+					clickedSlideId =  indexList.IndexOf(clickedSlideId);
 				}
-				setCurrentSlide();
+				if (clickedSlideId >= 0){
+					currentSlideIndex = clickedSlideId;
+					setCurrentSlide();
+				}
 				SoundEffects.playSound(SoundEffects.instance.clicks.zoomMove);
 				InputManager.clickedButtonUp = null;			
 			} else {

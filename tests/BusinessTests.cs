@@ -26,6 +26,8 @@ public class BusinessTests
         Play.run("tap BusinessMenu_RightArrowButton", "tap BusinessMenu_RightArrowButton", "tap BusinessMenu_RightArrowButton", "tap BusinessMenu_RightArrowButton");
         Assert.Equal("BUsiness 6", Play.text("BusinessMenu_Name"));
         Assert.Null(Play.shown("BusinessMenu_RightArrowButton"));
+        Assert.Equal("25", Play.text("BusinessMenu_EnemyCount"));
+        Assert.Equal("headshotCountsIcon", Play.shown("EnemyTypeIcon").GetComponent<MeshRenderer>().material.mainTexture.name);
 
         Play.run("drag BusinessMenu_MissionIcon 100 0", "tap BusinessMenu_BuyButton");
         Assert.Equal(2500, PlayerModel.instance.getMoney());
@@ -34,6 +36,15 @@ public class BusinessTests
         Play.run("tap BusinessMenu_StartButton");
         Assert.NotNull(Play.shown("EquipMenu"));
         Assert.Equal("BUsiness 5", GameManager.instance.getCurrentLevel().name);
+    }
+
+    [Fact]
+    public void aShortDragLeavesNothingForTheNextDrag()
+    {
+        Play.start();
+        Play.run("tap HomeMenu_BusinessButton", "tap BusinessMenu_RightArrowButton", "drag BusinessMenu_MissionIcon -40 0");
+        Play.touchAside("BusinessMenu_MissionIcon", 100f, 0f);
+        Assert.Equal("BUsiness 2", Play.text("BusinessMenu_Name"));
     }
 
     [Fact]

@@ -48,6 +48,33 @@ public class EquipTests
     }
 
     [Fact]
+    public void aShortSwipeLeavesNothingForTheNextSwipe()
+    {
+        Play.start();
+        Snipers.instance.getByIndex(4).setIsBought(1);
+        Play.run("tap HomeMenu_MissionButton", "tap LevelMenu_StartButton", "drag EquipMenu_WeaponSlider 0 40");
+        Play.touchAside("EquipMenu_WeaponSlider", 0f, 100f);
+        Assert.Equal("AWC G2", Play.text("EquipMenu_Name"));
+    }
+
+    [Fact]
+    public void reopenedPageShowsThePreferredRifleAndKeepsItsScrollLimit()
+    {
+        Play.start();
+        Snipers.instance.getByIndex(4).setIsBought(1);
+        PlayerModel.instance.preferedSniperId = 4;
+        Play.run("tap HomeMenu_TrainingButton", "tap EquipMenu_LastArrowButton", "tap EquipMenu_LastArrowButton", "tap EquipMenu_LastArrowButton", "back");
+        Play.run("tap HomeMenu_MissionButton", "tap LevelMenu_StartButton", "tap EquipMenu_BuyButton");
+        Assert.Equal("L115A3", Play.text("EquipMenu_Name"));
+        Assert.Equal(10, Snipers.instance.getByIndex(4).ammoCount);
+
+        SlideListScript list = Play.script<SlideListScript>("EquipMenu_SlideList");
+        float limit = list.bottomScrollPosition;
+        Play.run("back", "tap LevelMenu_StartButton");
+        Assert.Equal(limit, list.bottomScrollPosition);
+    }
+
+    [Fact]
     public void trainingListsEveryRifleAndKeepsThePreferredOne()
     {
         Play.start();

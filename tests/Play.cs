@@ -44,6 +44,16 @@ public static class Play
         run("tap HomeMenu_MissionButton", "tap LevelMenu_StartButton", "tap EquipMenu_BuyButton", "tap EquipMenu_StartButton");
     }
 
+    // A new touch on the named visible object, dx, dy pixels off its middle, held, then lifted.
+    public static void touchAside(string name, float dx, float dy)
+    {
+        GameObject target = shown(name);
+        Engine.touchDown(target, script<Camera>("UICamera").WorldToScreenPoint(target.transform.position) + new Vector3(dx, dy, 0f));
+        run("wait 0.1");
+        Engine.touchUp();
+        run("wait 0.1");
+    }
+
     public static GameObject shown(string name)
     {
         return Engine.objects.Find(g => g.name == name && g.activeInHierarchy);
