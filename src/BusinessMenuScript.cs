@@ -168,8 +168,9 @@ public class BusinessMenuScript : MonoBehaviour
         // out, the details are redrawn so Buy replaces Locked.
         if (isLevelLocked)
         {
-            lockTimerText.text = TimerUtil.timeToString(PlayerModel.instance.getBusinessLevelRemainingTime(currentLevelId));
-            if (PlayerModel.instance.getBusinessLevelRemainingTime(currentLevelId) <= 0)
+            float remainingTime = PlayerModel.instance.getBusinessLevelRemainingTime(currentLevelId);
+            lockTimerText.text = TimerUtil.timeToString(remainingTime);
+            if (remainingTime <= 0)
             {
                 setLevelDetails();
             }
