@@ -8,8 +8,8 @@ public class DefendType : AbstractType
 	
 	public override void gameStart()
 	{
-		MenuController<GameMenuController>.instance.menuBar.gameObject.SetActive(false);
-		MenuController<GameMenuController>.instance.showHint(GameManager.instance.getCurrentLevel().description);
+		GameMenuController.instance.menuBar.gameObject.SetActive(false);
+		GameMenuController.instance.showHint(GameManager.instance.getCurrentLevel().description);
 	}
 	
 	public override void enterPositionEvent()

@@ -126,13 +126,13 @@ public class EquipMenuScript : MonoBehaviour {
 				
 				SoundEffects.playSound (SoundEffects.instance.clicks.buttonClickFail);
 
-				MenuController<MainMenuController>.instance.infoPopup.show ("NO AMMO", "You can't start without\nbuying ammo");
+				MainMenuController.instance.infoPopup.show ("NO AMMO", "You can't start without\nbuying ammo");
 				NativeController.trackEvent("no ammo problem");
 			} else {
 				if(GameManager.instance.getCurrentLevel().type == Level.LevelType.Business){
 					PlayerModel.instance.setBusinessTicketUsed(GameManager.instance.getCurrentLevel());
 				}
-				MenuController<MainMenuController>.instance.loadLevel (GameManager.instance.getCurrentLevel());
+				MainMenuController.instance.loadLevel (GameManager.instance.getCurrentLevel());
 				// The selected weapon is stored as its index in the full weapon list, not as its
 				// slide position.
 				GameManager.instance.setSelectedSniperId (indexList [currentWeaponIndex]);

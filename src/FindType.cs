@@ -14,12 +14,12 @@ public class FindType : AbstractType
 	public override void gameStart()
 	{
 		// The hint text is fixed rather than read from the level description.
-		MenuController<GameMenuController>.instance.showHint("Find and Kill all enemies");
+		GameMenuController.instance.showHint("Find and Kill all enemies");
 		// currentWave is reset to 1 at each start; killsNeededCount is only ever raised, through
 		// incrementKillsNeededCount.
 		currentWave = 1;
 		
-		menuBar = MenuController<GameMenuController>.instance.menuBar;
+		menuBar = GameMenuController.instance.menuBar;
 		// The kill bar is shown in this mode; a menuBar call before gameStart runs would hit a
 		// null reference.
 		menuBar.gameObject.SetActive(true);
@@ -53,7 +53,7 @@ public class FindType : AbstractType
 	public override void timerFinished()
 	{
 		// In this mode an expired timer always fails the mission.
-		MenuController<GameMenuController>.instance.showHint("Time Passed...");
+		GameMenuController.instance.showHint("Time Passed...");
 		GameManager.instance.doDeathAction(GameManager.MissionFailReason.Time);
 	}
 }

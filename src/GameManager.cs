@@ -82,7 +82,7 @@ public class GameManager
                 PlayerModel.instance.setAchievedLevel(currentLevel.id + 1);
             }
         }
-        MenuController<GameMenuController>.instance.showHint("MISSION COMPLETE");
+        GameMenuController.instance.showHint("MISSION COMPLETE");
         Time.timeScale = 0f;
     }
 
@@ -91,7 +91,7 @@ public class GameManager
         if (isMissionEnded) return;
         isMissionEnded = true;
         // The result goes under the hint that a type may have set for it, such as "Time Passed...".
-        GameMenuController menu = MenuController<GameMenuController>.instance;
+        GameMenuController menu = GameMenuController.instance;
         menu.showHint(menu.hint.text + "\nMISSION FAILED: " + reason);
         Time.timeScale = 0f;
     }

@@ -12,21 +12,21 @@ public class HomeMenuScript : MonoBehaviour {
 			{
 				InputManager.clickedButton=null;
 				SoundEffects.playSound (SoundEffects.instance.clicks.buttonClick3);
-				MenuController<MainMenuController>.instance.openNextMenu ("Shop");
+				MainMenuController.instance.openNextMenu ("Shop");
 				break;
 			}
 		case "HomeMenu_MissionButton":
 			{
 				InputManager.clickedButton=null;
 				SoundEffects.playSound (SoundEffects.instance.clicks.buttonClick3);
-				MenuController<MainMenuController>.instance.openNextMenu ("Level");
+				MainMenuController.instance.openNextMenu ("Level");
 				break;
 			}
 		case "HomeMenu_BusinessButton":
 			{
 				InputManager.clickedButton=null;
 				SoundEffects.playSound (SoundEffects.instance.clicks.buttonClick3);
-				MenuController<MainMenuController>.instance.openNextMenu ("Business");
+				MainMenuController.instance.openNextMenu ("Business");
 				break;
 			}		
 		case "HomeMenu_TrainingButton":
@@ -38,7 +38,7 @@ public class HomeMenuScript : MonoBehaviour {
 				Level level=new Level(1,"Training",Level.LevelType.Training,Level.GoalType.Training,"training");
 				level.description="TRAIN YOUR\nSHOOTING SKILLS";
 				GameManager.instance.setCurrentLevel(level);
-				MenuController<MainMenuController>.instance.openNextMenu ("Equip");
+				MainMenuController.instance.openNextMenu ("Equip");
 				break;
 			}
         case "HomeMenu_PrivacyButton":

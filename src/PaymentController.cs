@@ -41,11 +41,11 @@ public class PaymentController {
 			// An empty parametrString means no supplies were set, so the popup reports only the
 			// amount spent.
 			if (parametrString==string.Empty){
-				MenuController<MainMenuController>.instance.infoPopup
+				MainMenuController.instance.infoPopup
 					.show("PAYMENT SUCCEED","You have spent "+boughtString);
 			}
 			else{
-				MenuController<MainMenuController>.instance.infoPopup
+				MainMenuController.instance.infoPopup
 					.show("PAYMENT SUCCEED","You have bought "+parametrString+"\nfor "+boughtString);
 			}
 		}
@@ -76,7 +76,7 @@ public class PaymentController {
 				boughtString = gold+" GOLD";
 			}
 			SoundEffects.playSound(SoundEffects.instance.clicks.buySound);
-			MenuController<MainMenuController>.instance.infoPopup
+			MainMenuController.instance.infoPopup
 				.show("PAYMENT SUCCEED","You have bought "+boughtItem+"\nfor "+boughtString);
 		}
 		else {

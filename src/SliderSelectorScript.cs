@@ -29,7 +29,7 @@ public class SliderSelectorScript : MonoBehaviour {
 	private float slideListTotalScrollLength;
 
 	void OnEnable () {
-		uiCamera = MenuController<MainMenuController>.instance.uiCamera;
+		uiCamera = MainMenuController.instance.uiCamera;
 	}
 
 

@@ -11,13 +11,13 @@ public class TrainingType : AbstractType
 	
 	public override void gameStart()
 	{
-		MenuController<GameMenuController>.instance.showHint("Training");
+		GameMenuController.instance.showHint("Training");
 	}
 	
 	public override void addKill()
 	{
 		currentKillsCount++;
 		// The bar shows a bare count such as "7", with no target.
-		MenuController<GameMenuController>.instance.menuBar.text = currentKillsCount.ToString();
+		GameMenuController.instance.menuBar.text = currentKillsCount.ToString();
 	}
 }
