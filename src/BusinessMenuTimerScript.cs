@@ -21,7 +21,7 @@ public class BusinessMenuTimerScript : MonoBehaviour
         if (remainingTime > 0)
         {
             label.text = TimerUtil.timeToString(remainingTime);
-            remainingTime -= UnityEngine.Time.deltaTime;
+            remainingTime -= Time.deltaTime;
         }
     }
 }

@@ -219,7 +219,7 @@ public class EquipMenuScript : MonoBehaviour {
 				slideList.slideList.Add (slideRendererList [i]);
 				// Visible slides are packed by j, so skipped weapons leave no gaps, e.g. the third
 				// shown slide sits at default + 2 * stepVector.
-				slideObjectList [i].transform.localPosition = defaultSlidePosition + ((float)j * stepVector);
+				slideObjectList [i].transform.localPosition = defaultSlidePosition + j * stepVector;
 				j++;
 			}
 

@@ -13,11 +13,11 @@ public class Levels
 	{
 		get
 		{
-			if (Levels._instance == null)
+			if (_instance == null)
 			{
-				Levels._instance = new Levels();
+				_instance = new Levels();
 			}
-			return Levels._instance;
+			return _instance;
 		}
 	}
 
@@ -698,7 +698,7 @@ public class Levels
 
 	public int getCurrentLevelID()
 	{
-		return Levels.currentLevelID;
+		return currentLevelID;
 	}
 
 	public void setupCurrentLevel()
@@ -706,11 +706,11 @@ public class Levels
 		// The first run writes 0 so the key exists afterwards.
 		if (PlayerPrefs.HasKey("Level"))
 		{
-			Levels.currentLevelID = PlayerPrefs.GetInt("Level");
+			currentLevelID = PlayerPrefs.GetInt("Level");
 		}
 		else
 		{
-			Levels.currentLevelID = 0;
+			currentLevelID = 0;
 			PlayerPrefs.SetInt("Level", 0);
 		}
 	}
@@ -719,15 +719,15 @@ public class Levels
 	{
 		// No upper bound, so finishing the last mission moves the ID to the mission count and
 		// getByIndex returns null for it.
-		Levels.currentLevelID = Levels.currentLevelID + 1;
+		currentLevelID = currentLevelID + 1;
 		// Saved at once so progress survives a restart; PlayerPrefs flushes it to disk later.
-		PlayerPrefs.SetInt("Level", Levels.currentLevelID);
+		PlayerPrefs.SetInt("Level", currentLevelID);
 	}
 
 	public void setLevel(int id)
 	{
 		// The id is stored without a range check.
-		Levels.currentLevelID = id;
-		PlayerPrefs.SetInt("Level", Levels.currentLevelID);
+		currentLevelID = id;
+		PlayerPrefs.SetInt("Level", currentLevelID);
 	}
 }

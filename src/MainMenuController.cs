@@ -76,7 +76,7 @@ public class MainMenuController : MenuController<MainMenuController>
             {
                 // Only reached with Home alone on the stack, so back from the first page exits the
                 // application.
-                UnityEngine.Application.Quit();
+                Application.Quit();
             }
         }
         else if (InputManager.clickedButton == "NoMoneyButton" || InputManager.clickedButton == "OwnedButton" || InputManager.clickedButton == "LockedButton")

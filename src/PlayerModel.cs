@@ -177,7 +177,7 @@ public class PlayerModel
         PlayerPrefs.SetInt("business_ticket_is_bought_" + level.id, 0);
 
         DateTime currenttime = DateTime.Now;
-        DateTime lockedTill = currenttime.AddDays((double)level.lockDays);
+        DateTime lockedTill = currenttime.AddDays(level.lockDays);
         PlayerPrefs.SetString("business_ticket_locked_till_" + level.id, lockedTill.ToBinary().ToString());
     }
 

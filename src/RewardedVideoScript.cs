@@ -38,7 +38,7 @@ public class RewardedVideoScript : MonoBehaviour {
 				else{
 					// The lock is only set if the ad really started, so a failed show leaves the
 					// offer available.
-					bool started=NativeController.getAdsUtil().showRewardedAd (new AdsUtil.RewardedDelegate(GameManager.instance.revardedVideoWatchingDone));
+					bool started=NativeController.getAdsUtil().showRewardedAd (GameManager.instance.revardedVideoWatchingDone);
 					if(started){
 						SoundEffects.playSound (SoundEffects.instance.clicks.buttonClick3);
 						MusicScript.pause ();
@@ -88,14 +88,14 @@ public class RewardedVideoScript : MonoBehaviour {
 	}
 
 	private void lockWatching(){
-		DateTime time = System.DateTime.Now.AddDays (lockDays);
+		DateTime time = DateTime.Now.AddDays (lockDays);
 		// Stored as DateTime.ToBinary text so the exact local time reads back with FromBinary.
 		PlayerPrefs.SetString ("rewarded_video_locked_until", time.ToBinary ().ToString ());
 	}
 
 	private float getRemainingTimeToUnlock(){
 		try {
-			DateTime now = System.DateTime.Now;
+			DateTime now = DateTime.Now;
 			long lockValue = Convert.ToInt64 (PlayerPrefs.GetString ("rewarded_video_locked_until"));
 			DateTime lockTime = DateTime.FromBinary (lockValue);
 			TimeSpan diff = lockTime.Subtract (now);

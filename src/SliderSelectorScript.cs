@@ -133,7 +133,7 @@ public class SliderSelectorScript : MonoBehaviour {
 		if (InputManager.clickedButton != null && InputManager.clickedButton.StartsWith(slideName)){
 			touchTime = Time.time;
 			InputManager.clickedButton = null;
-			lastTouchPosition = uiCamera.WorldToScreenPoint((Vector3)InputManager.clickedHoldedObjectPosition);
+			lastTouchPosition = uiCamera.WorldToScreenPoint(InputManager.clickedHoldedObjectPosition);
 			slideListTouched = true;
 		}
 		if (InputManager.clickedButtonUp != null && InputManager.clickedButtonUp.StartsWith(slideName)){
@@ -165,7 +165,7 @@ public class SliderSelectorScript : MonoBehaviour {
 			slideListTouched = false;
 		} else {
 			if (InputManager.clickedHoldedObject.StartsWith(slideName)){
-				Vector3 touchPosition = uiCamera.WorldToScreenPoint((Vector3)InputManager.clickedHoldedObjectPosition);
+				Vector3 touchPosition = uiCamera.WorldToScreenPoint(InputManager.clickedHoldedObjectPosition);
 				Vector3 deltaTouchPosition =  touchPosition-lastTouchPosition;
 				// Dividing by Screen.width makes the scroll distance independent of screen
 				// resolution.
