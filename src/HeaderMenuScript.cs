@@ -52,9 +52,9 @@ public class HeaderMenuScript : MonoBehaviour {
 		this.levelText.text = "LEVEL " + (PlayerModel.instance.getAchievedLevel () + 1);
 		levels.setProgress (100f * PlayerModel.instance.getAchievedLevel() / Levels.instance.getLevelCount());
 		// The money bar is full at 100000, e.g. 25000 shows 25.
-		money.setProgress (100f * PlayerModel.instance.getMoney() / 100000f);
+		money.setProgress (100f * PlayerModel.instance.getMoney() / PlayerModel.maxMoney);
 
-		float moneyProcent = PlayerModel.instance.getMoney () * 100f / 100000f;
+		float moneyProcent = PlayerModel.instance.getMoney () * 100f / PlayerModel.maxMoney;
 		// Money medal: none below 20%, red from 20%, orange from 60%, green from 95% of 100000.
 		if (moneyProcent >= 20) {
 			if (moneyProcent >= 20 && moneyProcent < 60) {

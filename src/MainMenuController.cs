@@ -105,7 +105,7 @@ public class MainMenuController : MenuController<MainMenuController>
                 pages.ShopMenu.SetActive(true);
                 // Interstitials are skipped while the balance is exactly 4000, the same check for
                 // Shop, Level and Business; Home and Equip never show one.
-                if (PlayerModel.instance.getMoney() != 4000)
+                if (PlayerModel.instance.getMoney() != PlayerModel.initialMoney)
                 {
                     NativeController.getAdsUtil().loadAndShowInterstitial();
                 }
@@ -114,7 +114,7 @@ public class MainMenuController : MenuController<MainMenuController>
             case "Level":
                 currentMenu = pages.LevelMenu;
                 pages.LevelMenu.SetActive(true);
-                if (PlayerModel.instance.getMoney() != 4000)
+                if (PlayerModel.instance.getMoney() != PlayerModel.initialMoney)
                 {
                     NativeController.getAdsUtil().loadAndShowInterstitial();
                 }
@@ -122,7 +122,7 @@ public class MainMenuController : MenuController<MainMenuController>
             case "Business":
                 currentMenu = pages.BusinessMenu;
                 pages.BusinessMenu.SetActive(true);
-                if (PlayerModel.instance.getMoney() != 4000)
+                if (PlayerModel.instance.getMoney() != PlayerModel.initialMoney)
                 {
                     NativeController.getAdsUtil().loadAndShowInterstitial();
                 }

@@ -128,9 +128,10 @@ public class SlideListScript : MonoBehaviour {
 	}
 
 	public void correctPosition(){
-		// Snaps to grid points 0.2 apart, starting 0.2 below the start y and ending below 1.7. The
-		// 0.1 tolerance is half a step. If no point matches, isScroll stays true.
-		for (float i = firstPostition.y-0.2f; i<1.7f; i += 0.2f){
+		// Snaps to grid points slideDistance apart, starting one step below the start y and ending
+		// below 1.7. The 0.1 tolerance is half the default step. If no point matches, isScroll stays
+		// true.
+		for (float i = firstPostition.y-slideDistance; i<1.7f; i += slideDistance){
 		if (System.Math.Abs(transform.localPosition.y-i)<=0.1f){
 				currentPosition = new Vector3(transform.localPosition.x,i,transform.localPosition.z);
 				isScroll = false;
