@@ -112,15 +112,15 @@ public class BusinessMenuScript : MonoBehaviour
 
         if (InputManager.clickedHoldedObject == "BusinessMenu_MissionIcon")
         {
-            Vector3 currentTouchPositionX = MainMenuController.instance.uiCamera.WorldToScreenPoint(InputManager.clickedHoldedObjectPosition);
-            float deltaTouchXAgregate = currentTouchPositionX.x - lastTouchPositionX;
+            Vector3 currentTouchPosition = MainMenuController.instance.uiCamera.WorldToScreenPoint(InputManager.clickedHoldedObjectPosition);
+            float dX = currentTouchPosition.x - lastTouchPositionX;
             // A zero last position means a new drag, so the first sample only sets the reference
             // and adds no movement.
             if (lastTouchPositionX != 0)
             {
-                deltaTouchX += deltaTouchXAgregate;
+                deltaTouchX += dX;
             }
-            lastTouchPositionX = currentTouchPositionX.x;
+            lastTouchPositionX = currentTouchPosition.x;
             InputManager.clickedButton = null;
             InputManager.clickedHoldedObject = null;
 
@@ -209,20 +209,20 @@ public class BusinessMenuScript : MonoBehaviour
 
         // Holds the target count shown for "win" missions; when both kills and headshots are set,
         // headshots win because that check runs last.
-        int headshotCount = 0;
+        int actionCount = 0;
 
         if (currentLevel.earningType == "win")
         {
             if (currentLevel.killsCount > 0) {
 
                 enemyTypeIcon.material.mainTexture = killsCountIcon;
-                headshotCount = currentLevel.killsCount;
+                actionCount = currentLevel.killsCount;
             }
 
             if (currentLevel.headshotsCount > 0) {
 
                 enemyTypeIcon.material.mainTexture = headshotCountsIcon;
-                headshotCount = currentLevel.headshotsCount;
+                actionCount = currentLevel.headshotsCount;
             }
         } else if (currentLevel.earningType == "kill")
         {
@@ -234,9 +234,9 @@ public class BusinessMenuScript : MonoBehaviour
         }
 
 
-        if (headshotCount > 0)
+        if (actionCount > 0)
         {
-            enemyCountText.text = headshotCount.ToString(); 
+            enemyCountText.text = actionCount.ToString(); 
             actionCountGameObject.SetActive(true);
         }else
         {
